@@ -452,7 +452,8 @@ namespace TouchExplorer
                                    listView1.Enabled = false;
                                    textBox1.Enabled = false;
                                }));
-                           foreach (string i in data.GetFileDropList())
+                           // Mono's GetFileDropList casts the dropped string[] to a StringCollection and throws.
+                           foreach (string i in (string[])data.GetData(DataFormats.FileDrop))
                            {
                                SetStatusString2("iPodTouch에전송중:" + i);
                                if (Directory.Exists(i))
