@@ -794,12 +794,10 @@ namespace TouchExplorer
             }
         }
         /// <summary>
-        /// One buffer is shared by every copy routine, so two copies running at the same time would
-        /// overwrite each other's data. The single WriteThread slot keeps transfers to one at a
-        /// time.
+        /// Each copy reads into its own buffer of this size, so copies running at the same time do
+        /// not overwrite each other's data.
         /// </summary>
         const int readbytes = 65535;
-        static byte[] buf = new byte[readbytes];
         /// <summary>
         /// Creates the local folder if needed and overwrites any existing file of the same name.
         /// Errors are reported in the status bar instead of being thrown.
@@ -819,6 +817,7 @@ namespace TouchExplorer
                     using (FileStream destFileStream = new FileStream(destDir + Path.GetFileName(fromFile), FileMode.Create))
                     {
 
+                        byte[] buf = new byte[readbytes];
                         int total = 0;
                         while (true)
                         {
@@ -870,6 +869,7 @@ namespace TouchExplorer
 
                 using (iPhoneFile destFileStream = iPhoneFile.Open(phone, destDir + Path.GetFileName(fromFile), FileAccess.Write))
                 {
+                    byte[] buf = new byte[readbytes];
                     int total = 0;
                     while (true)
                     {
@@ -1148,6 +1148,7 @@ namespace TouchExplorer
             {
                 using (iPhoneFile tofile = iPhoneFile.OpenWrite(phone, dest))
                 {
+                    byte[] buf = new byte[readbytes];
                     int total = 0;
                     while (true)
                     {

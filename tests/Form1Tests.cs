@@ -475,6 +475,28 @@ namespace TouchExplorer.Tests
             WaitForWorker();
             Assert.AreEqual("bb", File.ReadAllText(Local("Other/Media/b.txt")));
             Assert.IsTrue(File.Exists(Local("Media/b.txt")));
+
+            // Several items are copied at the same time. The one listed last is twice as long, so
+            // its worker, the one left in WriteThread, ends last.
+            for (int i = 0; i < 32; i++)
+                File.WriteAllText(Local("bin" + i), "");
+            Key(Keys.F5);
+            string[] bins = Rows().Where(row => row.StartsWith("bin")).ToArray();
+            List<byte[]> contents = new List<byte[]>();
+            foreach (string bin in bins)
+            {
+                byte[] content = new byte[bin == bins.Last() ? 4 << 20 : 2 << 20];
+                new Random(contents.Count).NextBytes(content);
+                File.WriteAllBytes(Local(bin), content);
+                contents.Add(content);
+            }
+            Select(bins);
+            Click("コピーToolStripMenuItem");
+            Select("Other");
+            Click("貼り付けToolStripMenuItem");
+            WaitForWorker();
+            for (int i = 0; i < bins.Length; i++)
+                Assert.IsTrue(contents[i].SequenceEqual(File.ReadAllBytes(Local("Other/" + bins[i]))), bins[i]);
         }
 
         [Test]
