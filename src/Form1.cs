@@ -174,7 +174,8 @@ namespace TouchExplorer
                  lvi.ImageKey = "..";
                  listView1.Items.Add(lvi);
              }));
-            // If the folder cannot be listed, the view falls back to the root "/".
+            // If the folder cannot be listed, the view falls back to the root "/". If the root
+            // cannot be listed either, only the ".." row is left.
             try
             {
                 // Folders are added before files, so they appear right after the ".." row.
@@ -183,6 +184,8 @@ namespace TouchExplorer
             }
             catch
             {
+                if (dir == "/")
+                    return;
                 CurrentDir = "/";
                 SetDir("/");
                 return;

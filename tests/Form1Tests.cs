@@ -280,6 +280,12 @@ namespace TouchExplorer.Tests
             Go(basedir + "a.txt");
             Assert.AreEqual("/", Box.Text);
             CollectionAssert.AreEqual(new[] { "..", "private" }, Rows());
+
+            // Unplugged: not even the root can be listed.
+            Directory.Delete(Path.Combine(work, "device"), true);
+            Key(Keys.F5);
+            Assert.AreEqual("/", Box.Text);
+            CollectionAssert.AreEqual(new[] { ".." }, Rows());
         }
 
         [Test]
