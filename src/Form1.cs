@@ -156,8 +156,8 @@ namespace TouchExplorer
 
         void ph_Connect(object sender, ConnectEventArgs args)
         {
-            SetDir(basedir);
             CurrentDir = basedir;
+            SetDir(basedir);
         }
 
         /// <summary>

@@ -188,6 +188,13 @@ namespace TouchExplorer.Tests
             form.Show();
             Pump(() => Box.Text == basedir);
             CollectionAssert.AreEqual(new[] { "..", "Media", "a.txt" }, Rows());
+
+            // Plugged in again while a subfolder is shown.
+            Go(basedir + "Media");
+            Call("ph_Connect", null, null);
+            Assert.AreEqual(basedir, Box.Text);
+            CollectionAssert.AreEqual(new[] { "..", "Media", "a.txt" }, Rows());
+            Assert.AreEqual("5", Row("a.txt").SubItems[1].Text);
         }
 
         [Test]
