@@ -648,7 +648,7 @@ namespace TouchExplorer
             foreach (ListViewItem lvi in listView1.SelectedItems)
             {
                 if (lvi.Text == "..")
-                    return;
+                    continue;
 
                 // Uses the current field directly, which always holds the same value as
                 // CurrentDir.

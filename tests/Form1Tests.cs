@@ -380,6 +380,14 @@ namespace TouchExplorer.Tests
             Assert.AreEqual(2, asked.Count);
             Assert.IsFalse(Directory.Exists(Local("Media")));
             CollectionAssert.AreEqual(new[] { ".." }, Rows());
+
+            // Every row, the ".." row among them.
+            File.WriteAllText(Local("c.txt"), "c");
+            Key(Keys.F5);
+            Select("..", "c.txt");
+            Answer(DialogResult.OK);
+            Key(Keys.Delete);
+            Assert.IsFalse(File.Exists(Local("c.txt")));
         }
 
         [Test]
