@@ -826,8 +826,8 @@ namespace TouchExplorer
                         {
                             int size = fromFileStream.Read(buf, 0, readbytes);
                             // The loop ends when the bytes written reach the size the device
-                            // reported.
-                            if (total == filesize)
+                            // reported, or when the file ends before that.
+                            if (total == filesize || size == 0)
                             {
                                 break;
                             }

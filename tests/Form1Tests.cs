@@ -360,6 +360,19 @@ namespace TouchExplorer.Tests
             Assert.AreEqual("hello", File.ReadAllText(Path.Combine(export, "a.txt")));
             Assert.AreEqual("bb", File.ReadAllText(Path.Combine(export, "Media/b.txt")));
             Assert.AreEqual("다운로드 완료", Field<ToolStripStatusLabel>("toolStripStatusLabel2").Text);
+
+            // The device file is cut short while it is being read.
+            using (FileStream file = File.Create(Local("big.bin")))
+                file.SetLength(64 << 20);
+            Key(Keys.F5);
+            Select("big.bin");
+            Answer(DialogResult.OK);
+            Click("書き出しWToolStripMenuItem");
+            Pump(() => Field<ToolStripProgressBar>("toolStripProgressBar1").Value > 0);
+            Process.Start("truncate", "-s 0 \"" + Local("big.bin") + "\"").WaitForExit();
+            WaitForWorker();
+            Assert.AreEqual("다운로드 완료", Field<ToolStripStatusLabel>("toolStripStatusLabel2").Text);
+            Assert.IsTrue(List.Enabled);
         }
 
         [Test]
