@@ -1175,15 +1175,15 @@ namespace TouchExplorer
 
         /// <summary>
         /// The first click after the box gains focus selects all of its text. Later clicks place
-        /// the caret, until focus leaves and hoge is reset.
+        /// the caret, until focus leaves and clickedSinceFocus is reset.
         /// </summary>
-        int hoge = 0;
+        int clickedSinceFocus = 0;
 
         private void textBox1_Click(object sender, EventArgs e)
         {
-            if (hoge == 0)
+            if (clickedSinceFocus == 0)
             {
-                hoge = 1;
+                clickedSinceFocus = 1;
                 textBox1.SelectAll();
             }
 
@@ -1191,7 +1191,7 @@ namespace TouchExplorer
 
         private void textBox1_Leave(object sender, EventArgs e)
         {
-            hoge = 0;
+            clickedSinceFocus = 0;
         }
 
         private void toolStripSplitButton1_ButtonClick(object sender, EventArgs e)
