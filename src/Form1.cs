@@ -415,14 +415,13 @@ namespace TouchExplorer
         }
         private void listView1_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            ListView sourceobj = listView1;
-            string[] files = new string[sourceobj.SelectedItems.Count];
+            string[] files = new string[listView1.SelectedItems.Count];
 
             //ドラッグドロップに使うデータオブジェクト
-            DataObject playload = new DataObject(DataFormats.FileDrop, files);
+            DataObject payload = new DataObject(DataFormats.FileDrop, files);
             //ドラッグドロップで使うメタデータ
             DragDropEffects status = DragDropEffects.Copy;
-            sourceobj.DoDragDrop(playload, status);
+            listView1.DoDragDrop(payload, status);
         }
 
         private void listView1_DragEnter(object sender, DragEventArgs e)
