@@ -744,9 +744,8 @@ namespace TouchExplorer
         /// </summary>
         public void CopyDirectoryToRemote(string from, string dest)
         {
-            string[] files = null;
             //ローカルのフォルダ内のファイルを取得する
-            files = Directory.GetFiles(from);
+            string[] files = Directory.GetFiles(from);
             if (!dest.EndsWith("/"))
                 dest += "/";
 
@@ -762,8 +761,7 @@ namespace TouchExplorer
         }
         public void CopyDirectoryToLocal(string from, string dest)
         {
-            string[] files = null;
-            files = phone.GetFiles(from);
+            string[] files = phone.GetFiles(from);
 
             if (!from.EndsWith("/"))
                 from += "/";
@@ -1020,9 +1018,8 @@ namespace TouchExplorer
             }
 
 
-            foreach (string movefullname in items)
+            foreach (string fullname in items)
             {
-                string fullname = movefullname;
                 // On Windows, Path.GetDirectoryName turns '/' into '\\', so the separators are
                 // swapped back. For example, "/var/a.txt" gives "\\var", then "/var", then
                 // "/var/".
