@@ -181,7 +181,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job1_StartShowsTheWaitingStatusThenListsTheRootFolder()
+        public void StartShowsTheWaitingStatusThenListsTheRootFolder()
         {
             form = new Form1();
             Assert.AreEqual("접속대기중:USB커넥터에 iPodTouch를 연결해주세요.", Field<ToolStripStatusLabel>("toolStripStatusLabel2").Text);
@@ -198,7 +198,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job1_WithoutTheDeviceLibraryAWarningIsShownAndTheProgramExits()
+        public void WithoutTheDeviceLibraryAWarningIsShownAndTheProgramExits()
         {
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(Form1).Assembly.Location + "\"");
             start.UseShellExecute = false;
@@ -243,7 +243,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job2_BrowseShowsFoldersBeforeFilesAndOpensAndLeavesThem()
+        public void BrowseShowsFoldersBeforeFilesAndOpensAndLeavesThem()
         {
             File.WriteAllText(Local("README"), "abc");
             Open();
@@ -296,7 +296,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job3_TheAddressBarGoesToAPathThatExistsAndHomeWithTilde()
+        public void TheAddressBarGoesToAPathThatExistsAndHomeWithTilde()
         {
             Open();
             Go(basedir + "Media");
@@ -313,7 +313,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job4_TheStatusLineDescribesTheSelection()
+        public void TheStatusLineDescribesTheSelection()
         {
             Open();
             ToolStripStatusLabel status = Field<ToolStripStatusLabel>("toolStripStatusLabel1");
@@ -326,7 +326,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job5_DroppedFilesAndFoldersAreUploadedIntoTheCurrentFolder()
+        public void DroppedFilesAndFoldersAreUploadedIntoTheCurrentFolder()
         {
             string up = Path.Combine(work, "up");
             Directory.CreateDirectory(Path.Combine(up, "sub"));
@@ -345,7 +345,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job6_ExportCopiesTheSelectionIntoTheChosenLocalFolder()
+        public void ExportCopiesTheSelectionIntoTheChosenLocalFolder()
         {
             string export = Path.Combine(work, "export");
             Directory.CreateDirectory(export);
@@ -376,7 +376,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job7_DeleteAsksFirstAndAFolderAsksOnceMore()
+        public void DeleteAsksFirstAndAFolderAsksOnceMore()
         {
             Open();
             Select("a.txt");
@@ -421,7 +421,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job8_NewFolderTakesTheFirstFreeName()
+        public void NewFolderTakesTheFirstFreeName()
         {
             Open();
             Click("新しいフォルダの作成ToolStripMenuItem");
@@ -434,7 +434,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job9_RenameRefusesInvalidNamesAndTheUpRow()
+        public void RenameRefusesInvalidNamesAndTheUpRow()
         {
             Open();
             Call("listView1_AfterLabelEdit", List, new LabelEditEventArgs(Rows().IndexOf("a.txt"), "c.txt"));
@@ -452,7 +452,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job10_CutThenPasteMovesIntoTheCurrentFolder()
+        public void CutThenPasteMovesIntoTheCurrentFolder()
         {
             Open();
             Select("a.txt");
@@ -485,7 +485,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job11_CopyThenPasteCopiesFoldersAndNumbersCopiesInTheSameFolder()
+        public void CopyThenPasteCopiesFoldersAndNumbersCopiesInTheSameFolder()
         {
             Open();
             Select("a.txt");
@@ -534,7 +534,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job12_TheViewIsChosenFromTheMenuAndRestoredAtTheNextStart()
+        public void TheViewIsChosenFromTheMenuAndRestoredAtTheNextStart()
         {
             Open();
             Click("小さいアイコンToolStripMenuItem");
@@ -552,7 +552,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job13_TheFolderQuestionSettingTogglesAndIsRestored()
+        public void TheFolderQuestionSettingTogglesAndIsRestored()
         {
             Open();
             ToolStripMenuItem ask = Field<ToolStripMenuItem>("フォルダ削除時に確認するToolStripMenuItem");
@@ -572,7 +572,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job14_CancelStopsTheTransferAndEnablesTheWindow()
+        public void CancelStopsTheTransferAndEnablesTheWindow()
         {
             Open();
             StartLongUpload();
@@ -588,7 +588,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job15_ClosingSavesTheSettingsAndAsksWhileATransferRuns()
+        public void ClosingSavesTheSettingsAndAsksWhileATransferRuns()
         {
             Open();
             Click("詳細ToolStripMenuItem");
@@ -604,7 +604,7 @@ namespace TouchExplorer.Tests
         }
 
         [Test]
-        public void Job16_HelpShowsTheUsageLines()
+        public void HelpShowsTheUsageLines()
         {
             Open();
             ToolStripMenuItem help = Field<ToolStripMenuItem>("説明HToolStripMenuItem");
