@@ -108,11 +108,11 @@ namespace TouchExplorer
             // "folder", "nonextension" and ".." are fixed image keys. Extension keys are added
             // later, as they are seen.
             largeimage.Images.Add("folder", DirIcon(false));
-            largeimage.Images.Add("nonextension", IconFromPath(".nonextension", false));
+            largeimage.Images.Add("nonextension", IconFromExtension(".nonextension", false));
             largeimage.Images.Add("..", global::TouchExplorer.Resource1.ARW06UP);
             smallimage.ImageSize = new Size(16, 16);
             smallimage.Images.Add("folder", DirIcon(true));
-            smallimage.Images.Add("nonextension", IconFromPath(".nonextension", true));
+            smallimage.Images.Add("nonextension", IconFromExtension(".nonextension", true));
             smallimage.Images.Add("..", global::TouchExplorer.Resource1.ARW06UP);
 
             toolStripProgressBar1.Maximum = 100;
@@ -237,12 +237,12 @@ namespace TouchExplorer
                     // UI thread.
                     if (!largeimage.Images.ContainsKey(ext))
                     {
-                        Icon ico = IconFromPath(ext, false);
+                        Icon ico = IconFromExtension(ext, false);
                         Invoke(new ThreadStart(() => { largeimage.Images.Add(ext, ico); }));
                     }
                     if (!smallimage.Images.ContainsKey(ext))
                     {
-                        Icon ico = IconFromPath(ext, true);
+                        Icon ico = IconFromExtension(ext, true);
                         Invoke(new ThreadStart(() => { smallimage.Images.Add(ext, ico); }));
                     }
                     if (ext == "")
@@ -263,7 +263,7 @@ namespace TouchExplorer
         }
 
         //拡張子からアイコン取得
-        private Icon IconFromPath(string path, bool issmall)
+        private Icon IconFromExtension(string extension, bool issmall)
         {
 
             SHFILEINFO shinfo = new SHFILEINFO();
@@ -273,7 +273,7 @@ namespace TouchExplorer
             // "*" plus the extension, such as "*.mp3", together with SHGFI_USEFILEATTRIBUTES,
             // makes the shell answer from the extension alone, with no real file. The result is
             // null if the call fails.
-            IntPtr hSuccess = SHGetFileInfo("*" + path, 0, ref shinfo,
+            IntPtr hSuccess = SHGetFileInfo("*" + extension, 0, ref shinfo,
                 (uint)Marshal.SizeOf(shinfo),
                 SHGFI_ICON | type | SHGFI_USEFILEATTRIBUTES);
 
